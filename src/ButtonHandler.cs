@@ -130,6 +130,7 @@ public class ButtonHandler : MonoBehaviour {
 	{
 		b_IsTeamSelected = false;
 		Invoke("SetActive_TeamSelection",0.5f);
+		Invoke("EnableSelectTeamTex",0.5f);
 		SelectMatchText.SetActive(false);
 	}
 

@@ -733,5 +733,6 @@ public class PlayerController : MonoBehaviour
 
     public void ShowFireWorks()
     {
+        Instantiate(Fireworks[UnityEngine.Random.Range(0, Fireworks.Length)], fireworksContaner.transform.position, Quaternion.identity);
     }
 }
