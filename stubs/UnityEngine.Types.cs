@@ -78,7 +78,13 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName;
 		public static int targetFrameRate;
-		public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "cricket");
+		static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "cricket");
+
+		public static string persistentDataPath
+		{
+			get { Directory.CreateDirectory(dataPath); return dataPath; }
+			set { dataPath = value; }
+		}
 
 		// The scene changes at the end of the frame.
 		public static void LoadLevel(string name) { Engine.pendingLevel = name; }
@@ -129,7 +135,6 @@ namespace UnityEngine
 		{
 			Dictionary<string, int> prefs = Load();
 			prefs[key] = value;
-			Directory.CreateDirectory(Application.persistentDataPath);
 			File.WriteAllLines(FilePath(), prefs.Select(p => p.Key + "=" + p.Value));
 		}
 	}

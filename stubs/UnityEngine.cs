@@ -60,13 +60,15 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal List<Component> components = new List<Component>();
-		internal bool activeSelf = true, persistent;
+		internal bool persistent;
+		public bool activeSelf { get; private set; }
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
 		public GameObject(string name)
 		{
 			this.name = name;
+			activeSelf = true;
 			AddComponent<Transform>();
 			Engine.objects.Add(this);
 		}
