@@ -142,11 +142,12 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		Dictionary<string, bool> bools = new Dictionary<string, bool>();
-		public bool playback;
 		public void SetBool(string name, bool value) { bools[name] = value; }
 		public bool GetBool(string name) { bool value; return bools.TryGetValue(name, out value) && value; }
-		public void StartPlayback() { playback = true; }
-		public void StopPlayback() { playback = false; }
+
+		// Nothing is drawn, so playback changes nothing.
+		public void StartPlayback() { }
+		public void StopPlayback() { }
 	}
 
 	public class Rigidbody2D : Component
