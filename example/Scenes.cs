@@ -11,9 +11,6 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-	// Each command runs two frames, so that a scene it loads has started.
-	const float CommandTime = 2f / 60;
-
 	public static void Start()
 	{
 		Engine.Reset();
@@ -23,7 +20,7 @@ public static class Scenes
 		Engine.AddScene("GameOverScene", () => Menu(null));
 		Engine.AddScene("HelpScene", () => Menu(null));
 		Application.LoadLevel("IntroScene");
-		Engine.Run(CommandTime);
+		Engine.Run(2 * Engine.step);
 	}
 
 	// A ButtonHandler button with its argument ("PlayGame 3", "MoreGamesButtonClick 2" for the
@@ -40,7 +37,8 @@ public static class Scenes
 			case "online": ThirdParties.i.b_isInternetOn = true; break;
 			default: Press(words); break;
 		}
-		Engine.Run(CommandTime);
+		// Two frames, so that a scene the command loads has started.
+		Engine.Run(2 * Engine.step);
 	}
 
 	static void Press(string[] words)

@@ -31,10 +31,11 @@ public class MenuTests : Game
 
 		Type("PlayBtn");
 		Assert.True(Active("off"));
+		int mark = Log.Length;
 		Scenes.Start();
 		Assert.True(SoundManagaer._obj.introMusic.mute);
 		Assert.True(Active("off"));
-		Assert.DoesNotContain("(sound) intro music", Log.Substring(Log.LastIndexOf("SCREEN_SIZE")));
+		Assert.DoesNotContain("(sound)", Log.Substring(mark));
 
 		Type("SoundOnOff");
 		Assert.False(SoundManagaer._obj.introMusic.mute);
