@@ -192,8 +192,8 @@ public class PlayerController : MonoBehaviour
         {
             if (b_isGameStarted && !b_isCaught && !MonkeyAnimation._obj.b_isBallHit)
             {
-                Monkey.transform.position = new Vector2(Monkey.transform.position.x, Monkey.transform.position.y + (0.035f * moveSign));
-                Tail.transform.localScale = new Vector3(Tail.transform.localScale.x, Tail.transform.localScale.y - (0.12f * moveSign), 1f);
+                Monkey.transform.position = new Vector2(Monkey.transform.position.x, Monkey.transform.position.y + (2.1f * moveSign * Time.deltaTime));
+                Tail.transform.localScale = new Vector3(Tail.transform.localScale.x, Tail.transform.localScale.y - (7.2f * moveSign * Time.deltaTime), 1f);
                 if ((Monkey.transform.position.y >= 2.4f))
                 {
                     tailOnBranch.GetComponent<SpriteRenderer>().sprite = tailSprites[0];
@@ -711,6 +711,7 @@ public class PlayerController : MonoBehaviour
     public void ResumeGame()
 	{
 		GameManager._obj.b_isGamePaused = false;
+		b_GamePause = false;
 		Time.timeScale = 1;
 		pauseScreen.SetActive(false);
 
@@ -721,6 +722,7 @@ public class PlayerController : MonoBehaviour
     public void PauseGame()
     {
 		GameManager._obj.b_isGamePaused = true;
+		b_GamePause = true;
 		Time.timeScale = 0;
 		SoundManagaer._obj.soundHandler = SoundHandler;
 		SoundManagaer._obj.toggleSoundButton();
