@@ -188,7 +188,7 @@ public class PlayerController : MonoBehaviour
         }
 
         //Monkey swing while on branch.....
-        if (Monkey && Monkey)
+        if (Monkey)
         {
             if (b_isGameStarted && !b_isCaught && !MonkeyAnimation._obj.b_isBallHit)
             {
