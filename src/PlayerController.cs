@@ -73,8 +73,8 @@ public class PlayerController : MonoBehaviour
     float Ball_maxX_Two;
     float Ball_minX_Two;
 
-    int range = 0;
-    int range1 = 0;
+    int scoreBoardRange = 0;
+    int mileStoneRange = 0;
     
     //FireWorks segments settings
     string FirstDigit;
@@ -319,26 +319,26 @@ public class PlayerController : MonoBehaviour
 
     void FlashScore(int intervalValue)
     {
-        if (range != GAME_SCORE / intervalValue)
+        if (scoreBoardRange != GAME_SCORE / intervalValue)
         {
             ScoreBoard.SetActive(true);
             RunsText.SetActive(true);
             SetRunsOnScoreBoard();
             SlideBanner.SetActive(false);
         }
-        range = GAME_SCORE / intervalValue;
+        scoreBoardRange = GAME_SCORE / intervalValue;
     }
     
 
 
     void CheckMileStones(int intervalValue)
     {
-        if (range1 != GAME_SCORE / intervalValue)
+        if (mileStoneRange != GAME_SCORE / intervalValue)
         {
             SoundManagaer._obj.PlayMileStoneSound();
             ShowFireWorks();
         }
-        range1 = GAME_SCORE / intervalValue;
+        mileStoneRange = GAME_SCORE / intervalValue;
     }
 
     public void UpdateScore(int score, int wickets)
